@@ -48,6 +48,10 @@ public class ShopItemsSystem : MonoBehaviour {
 	private void Start() 
 	{
 		GoogleIAB.init( androidRSAkey );   
+		GoogleIAB.purchaseSucceededEvent += ConsumeItem;
+		GoogleIAB.consumePurchaseSucceededEvent += OnConsumeEnded;
+		GoogleIAB.purchaseFailedEvent += OnConsumeError;
+		GoogleIAB.consumePurchaseFailedEvent += OnConsumeError;
 	}
 	
 	public static void PurchasePack1()

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DenyGuiWindow : GuiWindow {
+
+	public void OnDeny () {
+		OnActivate ();
+	}
+}

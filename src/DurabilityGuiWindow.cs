@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DurabilityGuiWindow : GuiWindow {
+
+	public VehicleAsset currentVehicle;
+}
