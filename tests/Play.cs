@@ -26,12 +26,17 @@ public class Play
 	// Runs the commands as the host reads them, and returns what they printed.
 	public string Do(params string[] commands)
 	{
+		return Output(() => host.Run(new StringReader(string.Join("\n", commands))));
+	}
+
+	public static string Output(Action action)
+	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try
 		{
-			host.Run(new StringReader(string.Join("\n", commands)));
+			action();
 		}
 		finally
 		{
