@@ -20,6 +20,7 @@ public class Play
 		GameController.cash = 1000;
 		GameController.cc = 100;
 		ShopItemsSystem._instance = null;
+		InteractiveCamera.busy = LoadingController.isLoading = false;
 		host = new Host(site ? Scenes.Site() : Scenes.Lobby(), false);
 	}
 
