@@ -115,4 +115,22 @@ public class GuiTests
 		Assert.False(Host.Find("Buy Ad").activeSelf);
 		Assert.Equal(0.6f, Host.Find("Buy Icon").transform.position.y, 3);
 	}
+
+	[Fact]
+	public void TheSwipeStripFollowsPastAThresholdFlingsAndStaysInItsLimits()
+	{
+		lobby = new Play(false);
+		InteractiveGuiObjectSwipe swipe = Play.Get<InteractiveGuiObjectSwipe>("Swipe");
+		Transform strip = swipe.swipableObject.transform;
+		lobby.Do("touch Swipe 0 0", "touch Swipe 0.1 0");
+		Assert.Equal(0, strip.position.x);
+		lobby.Do("touch Swipe 1 0");
+		float lag = swipe.currentPositionX - strip.position.x;
+		Assert.NotEqual(0, lag, 3);
+		float target = swipe.currentPositionX;
+		lobby.Do("lift Swipe");
+		Assert.Equal(target + 4 * lag, swipe.currentPositionX, 4);
+		lobby.Do("touch Swipe 0 0", "touch Swipe 3.9 0", "wait 0.5");
+		Assert.Equal(swipe.xMax, strip.localPosition.x);
+	}
 }
