@@ -8,7 +8,7 @@ using System.Threading;
 using UnityEngine;
 
 // Runs the frames of a scene, 1/30 s each, and turns the commands into touches (and the mouse, for a
-// desktop platform) seen through the GUI camera, keys, messages and moves.
+// desktop platform) seen through the GUI camera, keys, messages and moves; `show` prints the state.
 public class Host
 {
 	public const float FrameTime = 1 / 30f;
@@ -127,6 +127,7 @@ public class Host
 		TextMesh text = go.GetComponent<TextMesh>();
 		return go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position
 			+ ", heading " + go.transform.rotation.eulerAngles.y.ToString("F1", CultureInfo.InvariantCulture)
+			+ (go.renderer == null ? string.Empty : go.renderer.enabled ? ", shown" : ", hidden")
 			+ (text == null ? string.Empty : ", text \"" + text.text + "\"");
 	}
 }
