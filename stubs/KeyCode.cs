@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's KeyCode.
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 }
