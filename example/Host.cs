@@ -105,11 +105,13 @@ public class Host
 			foreach (string name in fingers.Keys.ToArray())
 			{
 				Touch finger = fingers[name];
-				finger.phase = TouchPhase.Stationary;
-				if (fingers[name].phase == TouchPhase.Ended)
+				if (finger.phase == TouchPhase.Ended)
 					fingers.Remove(name);
 				else
+				{
+					finger.phase = TouchPhase.Stationary;
 					fingers[name] = finger;
+				}
 			}
 			if (realPace)
 				Thread.Sleep((int)(FrameTime * 1000));
