@@ -242,6 +242,7 @@ public class Scenes
 		loader.sandDropParticle = Add<ParticleSystem>("Sand Drop", loader.transform);
 		loader.sandDropParticle.gameObject.AddComponent<AudioSource>();
 		loader.rockDropParticle = Add<ParticleSystem>("Rock Drop", loader.transform);
+		loader.rockDropParticle.gameObject.AddComponent<AudioSource>();
 		loader.loadMeshRock = Add<MeshRenderer>("Load Rock", loader.transform).gameObject;
 		MeshRenderer sand = Add<MeshRenderer>("Load Sand", loader.transform);
 		sand.gameObject.tag = "fel sand";

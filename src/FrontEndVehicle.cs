@@ -71,7 +71,7 @@ protected override void HandleMovement ()
 			
 			if(currentLoadType == DigOnCollision.LoadTypes.Rock)
 			{
-				sandDropParticle.GetComponent<AudioSource>().Play();
+				rockDropParticle.GetComponent<AudioSource>().Play();
 				rockDropParticle.emissionRate = 30;
 			}
 

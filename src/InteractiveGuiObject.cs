@@ -103,7 +103,7 @@ public class InteractiveGuiObject : MonoBehaviour
 		if( animation != null )
 			animation.Play();
 
-        Debug.Log("InteractiveGuiObject " + name + "    parent:" + transform.parent.name+"  childCount:" +transform.childCount);
+        Debug.Log("InteractiveGuiObject " + name + "    parent:" + (transform.parent != null ? transform.parent.name : "")+"  childCount:" +transform.childCount);
 	}
 	
 	

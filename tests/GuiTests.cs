@@ -56,6 +56,14 @@ public class GuiTests
 	}
 
 	[Fact]
+	public void AButtonAtTheSceneRootClicks()
+	{
+		lobby = new Play(false);
+		Play.Get<InteractiveGuiObjectUrl>("Rate").transform.parent = null;
+		Assert.Contains("OpenURL", lobby.Do("tap Rate"));
+	}
+
+	[Fact]
 	public void OnADesktopTheMouseClicks()
 	{
 		lobby = new Play(false);
