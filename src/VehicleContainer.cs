@@ -77,9 +77,9 @@ public class VehicleContainer : MonoBehaviour
 		price.text = string.Empty + vehicleAsset.price;
 
 		vehicleIcon.mesh = vehicleAsset.vehicleIconMesh;
-		DurabilityGuiWindow docuWin = GetComponentInChildren< DurabilityGuiWindow>() as DurabilityGuiWindow;
+		DurabilityGuiWindow durabilityGuiWindow = GetComponentInChildren< DurabilityGuiWindow>();
 
-		docuWin.currentVehicle = vehicleAsset;
+		durabilityGuiWindow.currentVehicle = vehicleAsset;
 
 		// Replace button children 0 to 3 are restyled by index, so the prefab's child order must
 		// stay fixed.
@@ -97,8 +97,8 @@ public class VehicleContainer : MonoBehaviour
 
 		Debug.Log ("VehicleContainer start " + gameObject.name);
 
-		// The replace button is shown only when ggType is 2 or 3.
-		if (YAdsController.ggType != 2 && YAdsController.ggType != 3) {
+		// The replace button is shown only for the banner ad types.
+		if (YAdsController.ggType != YAdsController.GG_TYPE_INSERT_BANNER && YAdsController.ggType != YAdsController.GG_TYPE_INSERT_BANNER_VIDEO) {
 			replaceButton.transform.GetChild (0).gameObject.SetActive(false);
 			replaceButton.transform.GetChild (1).gameObject.SetActive(false);
 			replaceButton.transform.GetChild (2).gameObject.SetActive(false);
@@ -150,8 +150,8 @@ public class VehicleContainer : MonoBehaviour
 					repairButton.SetActive (true);
 					repairTimeLeftText.text = string.Empty;
 					// Repair seconds are rounded up to whole minutes for display: 90 s shows 2.
-					int goldToSpend = Mathf.CeilToInt(GetRepairSeconds() / 60f);
-					repairText.text = repairLocalisedText.Text + "\n(" + goldToSpend + " " + minutesLocalisedText.Text + ")";
+					int repairMinutes = Mathf.CeilToInt(GetRepairSeconds() / 60f);
+					repairText.text = repairLocalisedText.Text + "\n(" + repairMinutes + " " + minutesLocalisedText.Text + ")";
 					repairBarProgress.transform.localScale = new Vector3 (0, 1, 1);
 				}
 			} else {
@@ -225,7 +225,7 @@ public class VehicleContainer : MonoBehaviour
 			vehicleAsset.isPurchased = true;
 			GameController.SaveVehicleState(vehicleAsset.id);
 			
-			GameObject go = Instantiate(vehicleAsset.particleBuyEffect, particleSpawnPoint.transform.position, particleSpawnPoint.transform.rotation) as GameObject;
+			Instantiate(vehicleAsset.particleBuyEffect, particleSpawnPoint.transform.position, particleSpawnPoint.transform.rotation);
 			AudioSourceController.PlaySound2D(purchaseSound);
 		}
 	}
@@ -239,7 +239,7 @@ public class VehicleContainer : MonoBehaviour
 			vehicleAsset.isPurchased = true;
 			GameController.SaveVehicleState(vehicleAsset.id);
 			
-			GameObject go = Instantiate(vehicleAsset.particleBuyEffect, particleSpawnPoint.transform.position, particleSpawnPoint.transform.rotation) as GameObject;
+			Instantiate(vehicleAsset.particleBuyEffect, particleSpawnPoint.transform.position, particleSpawnPoint.transform.rotation);
 			AudioSourceController.PlaySound2D(purchaseSound);
 		}
 	}
