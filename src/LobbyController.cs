@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class LobbyController : MonoBehaviour {
 	public static bool firstRun = true;
@@ -95,42 +94,40 @@ public class LobbyController : MonoBehaviour {
     {
         for (int i = 0; i < parent.childCount; i++)
         {
-            Transform go = parent.GetChild(i);
-            List<GameObject> temp = new List<GameObject>();
-            temp.Add(go.gameObject);
+            Transform child = parent.GetChild(i);
 
-            Debug.Log("yy   " + parent.name + "   " + go.gameObject.name + "  " + go.gameObject.activeSelf + "  " + go.localPosition);
+            Debug.Log("yy   " + parent.name + "   " + child.gameObject.name + "  " + child.gameObject.activeSelf + "  " + child.localPosition);
 
-            if (!go.gameObject.activeSelf)
+            if (!child.gameObject.activeSelf)
             {
-                go.gameObject.SetActive(true);
-                go.localPosition = new Vector3(9, -2, 3.3f);
-                go.GetComponent<TextMesh>().fontSize = 30;
-                go.GetComponent<TextMesh>().fontStyle = FontStyle.Normal;
-                go.GetComponent<TextMesh>().alignment = TextAlignment.Center;
-                go.GetComponent<TextMesh>().anchor = TextAnchor.UpperCenter;
+                child.gameObject.SetActive(true);
+                child.localPosition = new Vector3(9, -2, 3.3f);
+                child.GetComponent<TextMesh>().fontSize = 30;
+                child.GetComponent<TextMesh>().fontStyle = FontStyle.Normal;
+                child.GetComponent<TextMesh>().alignment = TextAlignment.Center;
+                child.GetComponent<TextMesh>().anchor = TextAnchor.UpperCenter;
 	            
-		        Debug.Log( go.GetComponent<TextMesh>().font.fontNames );
+		        Debug.Log( child.GetComponent<TextMesh>().font.fontNames );
 	            
-                TextMesh[] objs = go.GetComponentsInChildren<TextMesh>(true);
-                foreach (TextMesh temp2 in objs)
+                TextMesh[] childTexts = child.GetComponentsInChildren<TextMesh>(true);
+                foreach (TextMesh childText in childTexts)
                 {
-                    temp2.fontSize = 30;
-                    temp2.fontStyle = FontStyle.Normal;
-                    temp2.alignment = TextAlignment.Center;
-                    temp2.anchor = TextAnchor.UpperCenter;
+                    childText.fontSize = 30;
+                    childText.fontStyle = FontStyle.Normal;
+                    childText.alignment = TextAlignment.Center;
+                    childText.anchor = TextAnchor.UpperCenter;
                 }
             }
 
-            if (parent.name == "Start Screen Gui" && go.name == "Text Touch")
+            if (parent.name == "Start Screen Gui" && child.name == "Text Touch")
             {
-                go.localPosition = new Vector3(0, 1.5f, 3.3f);
+                child.localPosition = new Vector3(0, 1.5f, 3.3f);
             }
 
 
-            if (go.childCount > 0)
+            if (child.childCount > 0)
             {
-                RecursiveAllObjs(go);
+                RecursiveAllObjs(child);
             }
 
         }
