@@ -22,10 +22,10 @@ public class LiftedObject : TaskObject
     {
         // Colliders are disabled while carried, and placement is revoked so the objectives are
         // recounted.
-        Collider[] temporaryArray = GetComponents<Collider>();
-        foreach(Collider returnArr in temporaryArray)
+        Collider[] colliders = GetComponents<Collider>();
+        foreach(Collider objectCollider in colliders)
         {
-            returnArr.enabled = false;
+            objectCollider.enabled = false;
         }
         if (constructionMarker != null)
         {
@@ -37,10 +37,10 @@ public class LiftedObject : TaskObject
 
     public void EnableObject()
     {
-        Collider[] temporaryArray = GetComponents<Collider>();
-        foreach(Collider returnArr in temporaryArray)
+        Collider[] colliders = GetComponents<Collider>();
+        foreach(Collider objectCollider in colliders)
         {
-            returnArr.enabled = true;
+            objectCollider.enabled = true;
         }
         if (constructionMarker != null)
         {
