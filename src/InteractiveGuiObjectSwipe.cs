@@ -30,7 +30,7 @@ public class InteractiveGuiObjectSwipe : InteractiveGuiObject {
         {
             isHolding = true;
         }
-        if (isHolding && true)
+        if (isHolding)
         {
             currentPositionX = startPositionSwipableX + (hitPosition.x - startPosition);
         }
@@ -44,8 +44,8 @@ public class InteractiveGuiObjectSwipe : InteractiveGuiObject {
     {
         // Smoothing time is distance divided by 80, so far targets settle slowly and near ones
         // almost instantly.
-        float secondTemp = Mathf.SmoothDamp(swipableObject.transform.position.x, currentPositionX, ref outVel, Mathf.Abs(swipableObject.transform.position.x - currentPositionX) / 80);
-        swipableObject.transform.position = new Vector3(secondTemp, swipableObject.transform.position.y, swipableObject.transform.position.z);
+        float smoothedX = Mathf.SmoothDamp(swipableObject.transform.position.x, currentPositionX, ref outVel, Mathf.Abs(swipableObject.transform.position.x - currentPositionX) / 80);
+        swipableObject.transform.position = new Vector3(smoothedX, swipableObject.transform.position.y, swipableObject.transform.position.z);
         if (swipableObject.transform.localPosition.x > xMax)
         {
             swipableObject.transform.localPosition = new Vector3(xMax, swipableObject.transform.localPosition.y, swipableObject.transform.localPosition.z);
