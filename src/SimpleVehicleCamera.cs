@@ -61,15 +61,15 @@ public class SimpleVehicleCamera : MonoBehaviour {
 
 		RaycastHit hit;
 
-		float needeY = fakeCamera.transform.position.y;
+		float neededY = fakeCamera.transform.position.y;
 
 		// The ray runs from the target back toward the camera over the current camera distance; a
 		// hit raises the goal height by 10.
 		if (Physics.Raycast (target.transform.position, -fakeCamera.transform.forward, out hit, Mathf.Abs( (transform.position - target.transform.position).magnitude ),  1 << 13)) {
-			needeY = fakeCamera.transform.position.y + 10;
+			neededY = fakeCamera.transform.position.y + 10;
 		}
 
-		tempY = Mathf.SmoothDamp (tempY, needeY, ref velocity, 0.5f);
+		tempY = Mathf.SmoothDamp (tempY, neededY, ref velocity, 0.5f);
 
 		transform.position = new Vector3 (transform.position.x, tempY, transform.position.z);
 
