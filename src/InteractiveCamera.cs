@@ -11,8 +11,8 @@ public class InteractiveCamera : MonoBehaviour
 	public static bool busy = false;
 	public GameObject[] lastObject;
 	public InteractiveGuiObject[] lastObjectInteractiveComponent;
-	public InteractiveGuiObject[] starClickInteractiveComponent;
-	public GameObject[] starClickObject;
+	public InteractiveGuiObject[] startClickInteractiveComponent;
+	public GameObject[] startClickObject;
 
 	public delegate void OnMouseClickInteractiveAction();
 	public static event OnMouseClickInteractiveAction OnMouseClickInteractiveEvent;
@@ -22,8 +22,8 @@ public class InteractiveCamera : MonoBehaviour
 		somethingBelowMouse = new bool[15];
 		lastObject = new GameObject[15];
 		lastObjectInteractiveComponent = new InteractiveGuiObject[15];
-		starClickObject = new GameObject[15];
-		starClickInteractiveComponent = new InteractiveGuiObject[15];
+		startClickObject = new GameObject[15];
+		startClickInteractiveComponent = new InteractiveGuiObject[15];
 	}
 	
 	public void HandleSingleTap( Vector3 tapPosition, bool isDown, bool isUp, bool isPressing, int touchId )
@@ -60,36 +60,36 @@ public class InteractiveCamera : MonoBehaviour
 		}
 		
 		//Check if we clicked on the same object that we hit with the hover
-		if( starClickObject[touchId] == lastObject[touchId] && !busy && isUp && lastObject[touchId] != null && lastObjectInteractiveComponent[touchId] != null){
+		if( startClickObject[touchId] == lastObject[touchId] && !busy && isUp && lastObject[touchId] != null && lastObjectInteractiveComponent[touchId] != null){
 			if (OnMouseClickInteractiveEvent!=null) {
 				OnMouseClickInteractiveEvent();
 			}
 			lastObjectInteractiveComponent[touchId].OnMouseClick();
 			lastObject[touchId] = null;
 			lastObjectInteractiveComponent[touchId] = null;
-			starClickInteractiveComponent[touchId] = null;
+			startClickInteractiveComponent[touchId] = null;
 		}
 		
-		if( !busy && isUp && starClickObject[touchId] != null && starClickObject[touchId].GetComponent<InteractiveGuiObject>() != null ){
-			starClickObject[touchId].GetComponent<InteractiveGuiObject>().OnMouseButtonUp();
-			starClickObject[touchId] = null;
+		if( !busy && isUp && startClickObject[touchId] != null && startClickObject[touchId].GetComponent<InteractiveGuiObject>() != null ){
+			startClickObject[touchId].GetComponent<InteractiveGuiObject>().OnMouseButtonUp();
+			startClickObject[touchId] = null;
 		}
 		
 		if( !busy && isDown && lastObject[touchId] != null && lastObject[touchId].GetComponent<InteractiveGuiObject>() != null ){
-			starClickObject[touchId] = lastObject[touchId];
-			starClickInteractiveComponent[touchId] = starClickObject[touchId].GetComponent<InteractiveGuiObject>();
-			starClickInteractiveComponent[touchId].OnMouseButtonDown();
+			startClickObject[touchId] = lastObject[touchId];
+			startClickInteractiveComponent[touchId] = startClickObject[touchId].GetComponent<InteractiveGuiObject>();
+			startClickInteractiveComponent[touchId].OnMouseButtonDown();
 		}
 		
-		if( !busy && isPressing && starClickInteractiveComponent[touchId] != null ){
-			starClickInteractiveComponent[touchId].OnMouseHold( hit.point );
+		if( !busy && isPressing && startClickInteractiveComponent[touchId] != null ){
+			startClickInteractiveComponent[touchId].OnMouseHold( hit.point );
 		}
 		
 		if( !busy && isUp )
 		{
 			lastObject[touchId] = null;
-			starClickInteractiveComponent[touchId] = null;
-			starClickObject[touchId] = null;
+			startClickInteractiveComponent[touchId] = null;
+			startClickObject[touchId] = null;
 			lastObjectInteractiveComponent[touchId] = null;
 		}
 	}
